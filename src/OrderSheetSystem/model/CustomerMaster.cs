@@ -1,0 +1,8 @@
+namespace OrderSheetSystem.model
+{
+    class CustomerMaster
+    {
+        public int No { get; set; }
+        public string? Customer { get; set; }
+    }
+}

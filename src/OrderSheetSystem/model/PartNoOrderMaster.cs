@@ -1,0 +1,8 @@
+namespace OrderSheetSystem.model
+{
+    class PartNoOrderMaster
+    {
+        public int No { get; set; }
+        public string? PartNoOrder { get; set; }
+    }
+}
