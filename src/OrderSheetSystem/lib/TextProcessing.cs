@@ -160,7 +160,7 @@ namespace OrderSheetSystem.lib
 
                                 s = Utils.regexPattern(s, @"([\$\w\d\|\-\s\(\)_\-:,/\.#]+):qrcodePNGbase64")[0];
                                 QRCodeGenerator qrGenerator = new QRCodeGenerator();
-                                QRCodeData qrCodeData = qrGenerator.CreateQrCode(s, QRCodeGenerator.ECCLevel.Q, utf8BOM: false, forceUtf8: false, QRCodeGenerator.EciMode.Default);
+                                QRCodeData qrCodeData = qrGenerator.CreateQrCode(s, QRCodeGenerator.ECCLevel.Q, forceUtf8: false, utf8BOM: false, QRCodeGenerator.EciMode.Default);
                                 QRCode qrCode = new QRCode(qrCodeData);
                                 Bitmap bitmap = qrCode.GetGraphic(20);
                                 MemoryStream ms = new MemoryStream();
