@@ -86,10 +86,10 @@ namespace OrderSheetSystem
             char delimiter = ini.Read("Delimiter", "Print")[0];
             string template = File.ReadAllText(Path.Combine(baseDir, ini.Read("Template", "Print")));
             GatewayMaster gateway = (GatewayMaster)cboGateway.SelectedItem;
+            TextProcessing tp = new TextProcessing(ini.Read("Format", "Print"), delimiter);
             StringBuilder pages = new StringBuilder();
             foreach (OrderSheet order in orderSheets)
             {
-                TextProcessing tp = new TextProcessing(ini.Read("Format", "Print"), delimiter);
                 tp.ParseInput(string.Join(delimiter.ToString(), order.OrderCustomerNo, order.PartNoOrder, order.Qty, order.Customer,
                     gateway.Gateway, gateway.Code, DateTime.Now.ToString("yyyyMMdd")), delimiter);
                 pages.Append(TextProcessing.ReplaceVariables(tp, template, ini));
