@@ -73,6 +73,7 @@ namespace OrderSheetSystem.lib
                 catch (Exception ex)
                 {
                     Console.WriteLine(ex.Message + ex.StackTrace);
+                    throw;
                 }
             }
         }
@@ -159,11 +160,11 @@ namespace OrderSheetSystem.lib
                                 s = ReplaceVariables(tp, s, ini);
 
                                 s = Utils.regexPattern(s, @"([\$\w\d\|\-\s\(\)_\-:,/\.#]+):qrcodePNGbase64")[0];
-                                QRCodeGenerator qrGenerator = new QRCodeGenerator();
-                                QRCodeData qrCodeData = qrGenerator.CreateQrCode(s, QRCodeGenerator.ECCLevel.Q, forceUtf8: false, utf8BOM: false, QRCodeGenerator.EciMode.Default);
-                                QRCode qrCode = new QRCode(qrCodeData);
-                                Bitmap bitmap = qrCode.GetGraphic(20);
-                                MemoryStream ms = new MemoryStream();
+                                using QRCodeGenerator qrGenerator = new QRCodeGenerator();
+                                using QRCodeData qrCodeData = qrGenerator.CreateQrCode(s, QRCodeGenerator.ECCLevel.Q, forceUtf8: false, utf8BOM: false, QRCodeGenerator.EciMode.Default);
+                                using QRCode qrCode = new QRCode(qrCodeData);
+                                using Bitmap bitmap = qrCode.GetGraphic(20);
+                                using MemoryStream ms = new MemoryStream();
                                 bitmap.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
                                 ms.Position = 0;
                                 byte[]? data = ms.ToArray();

@@ -1864,7 +1864,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.CommandText = "SELECT MODEL, PARTID, PART_NUM, PART_NAME, CUSTOMERID, ROWID FROM " + tableName + " order by MODEL;";
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -1875,7 +1875,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBsetting(string dbconLocal, string tableName, ref DataTable modt)
@@ -1895,7 +1895,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.CommandText = "SELECT [ROWID] ,[ModelNameX] ,[ModelNameY] ,[ModelNameFS] ,[CustomerNameX] ,[CustomerNameY] ,[CustomerNameFS] ,[CustomerCodeX] ,[CustomerCodeY] ,[CustomerCodeFS] ,[QtyX] ,[QtyY] ,[QtyFS] ,[UserNameX] ,[UserNameY] ,[UserNameFS] ,[SerialNoX] ,[SerialNoY] ,[SerialNoFS] ,[PartNoX] ,[PartNoY] ,[PartNoFS] ,[CustomerPartNoX] ,[CustomerPartNoY] ,[CustomerPartNoFS] ,[LocationX] ,[LocationY] ,[LocationFS] ,[SIDEX] ,[SIDEY] ,[SIDEFS] ,[DateX] ,[DateY] ,[DateFS] ,[TimeX] ,[TimeY] ,[TimeFS] ,[QRX] ,[QRY] ,[QRFS], [DetailX], [DetailY], [DetailFS] FROM " + tableName + " ;";
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -1906,7 +1906,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBsettingPLC(string dbconLocal, string tableName, ref DataTable modt)
@@ -1926,7 +1926,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.CommandText = "SELECT [IP] ,[Port] ,[TUse] ,[CSPUse], [CDUse], [ProcessNo], [ReInputUse] FROM " + tableName + " ;";
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -1937,7 +1937,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBserialKanban(string dbconLocal, string tableName, ref DataTable modt, string strComNo, string kanban)
@@ -1960,7 +1960,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.Parameters.Add(new SqlParameter("@kanban", kanban ?? string.Empty));
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -1971,7 +1971,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
         public static bool GetDataFromTBserial(string dbconLocal, string tableName, ref DataTable modt, string strComNo)
         {
@@ -1992,7 +1992,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.Parameters.Add(new SqlParameter("@strComNo", strComNo ?? string.Empty));
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -2003,7 +2003,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBCustomerMaster(string dbconLocal, string tableName, ref DataTable modt)
@@ -2023,7 +2023,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.CommandText = "SELECT CUSTOMERID, CUSTOMER FROM " + tableName + " order by CUSTOMERID;";
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -2034,7 +2034,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBUser(string dbconLocal, string tableName, ref DataTable modt)
@@ -2054,7 +2054,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.CommandText = "SELECT USERID, NAME, PERMISSION FROM " + tableName + " order by USERID;";
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -2065,7 +2065,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBCustomer(string dbconLocal, string tableName, ref DataTable modt)
@@ -2085,7 +2085,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.CommandText = "SELECT CUSTOMERID, CUSTOMER FROM " + tableName + " order by CUSTOMERID;";
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -2096,7 +2096,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBSelect(string dbconLocal, string tableName, ref DataTable modt, string selectModel, string partno)
@@ -2118,7 +2118,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.Parameters.Add(new SqlParameter("@partno", partno ?? string.Empty));
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -2129,7 +2129,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBHistoryOKSelect(string dbconLocal, string tableName, ref DataTable modt, int ProductStart, int ProductTo, int PrintStart, int PrintTo, string PartID, string PartNO, string CustomerPartID, string CustomerPartNO, string KBSerial, string PartSerial)
@@ -2181,7 +2181,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.CommandText = sqlcmdM.CommandText + " order by convert(int,H.[PRINTDATE]) asc, convert(int,H.[PRINTTIME]) asc;";
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -2192,7 +2192,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBHistoryReturnSelect(string dbconLocal, string tableName, ref DataTable modt, int ProductStart, int ProductTo, int DeliveryStart, int DeliveryTo, string PartID, string PartNO, string CustomerPartID, string CustomerPartNO, string KBSerial, string PartSerial, string PKLNO)
@@ -2249,7 +2249,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.CommandText = sqlcmdM.CommandText + " order by convert(int,C.[PACKING_DATE]) asc, convert(int,C.[PACKING_TIME]) asc;";
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -2260,7 +2260,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBHistoryDeleteSelect(string dbconLocal, string tableName, ref DataTable modt, int ProductStart, int ProductTo, int PrintStart, int PrintTo, string KBSerial)
@@ -2287,7 +2287,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.CommandText = sqlcmdM.CommandText + " order by convert(int,H.[PRINTDATE]) asc, convert(int,H.[PRINTTIME]) asc;";
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -2298,7 +2298,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBHistoryNGSelect(string dbconLocal, string tableName, ref DataTable modt, int Start, int To, string PartID, string PartNO, string CustomerPartNO, string PartSerial)
@@ -2340,7 +2340,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.CommandText = sqlcmdM.CommandText + " order by convert(int,[CREATEDATE]) asc, convert(int,[CREATETIME]) asc ;";
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -2351,7 +2351,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBPartNoSelect(string dbconLocal, string tableName, ref DataTable modt, string partno)
@@ -2373,7 +2373,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.Parameters.Add(new SqlParameter("@partno", partno ?? string.Empty));
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -2384,7 +2384,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBKanbanHSelect(string dbconLocal, string tableName, ref DataTable modt, string SERIAL)
@@ -2406,7 +2406,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.Parameters.Add(new SqlParameter("@SERIAL", SERIAL ?? string.Empty));
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -2417,7 +2417,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBKanbanLSelect(string dbconLocal, string tableName, ref DataTable modt, string SERIAL)
@@ -2439,7 +2439,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.Parameters.Add(new SqlParameter("@SERIAL", SERIAL ?? string.Empty));
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -2450,7 +2450,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBUserSelect(string dbconLocal, string tableName, ref DataTable modt, string selectUser)
@@ -2472,7 +2472,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.Parameters.Add(new SqlParameter("@selectUser", selectUser ?? string.Empty));
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -2483,7 +2483,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBUserSelectAll(string dbconLocal, string tableName, ref DataTable modt, string selectUser)
@@ -2505,7 +2505,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.Parameters.Add(new SqlParameter("@selectUser", selectUser ?? string.Empty));
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -2516,7 +2516,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBCustomerSelect(string dbconLocal, string tableName, ref DataTable modt, string selectCustomer)
@@ -2538,7 +2538,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.Parameters.Add(new SqlParameter("@selectCustomer", selectCustomer ?? string.Empty));
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -2549,7 +2549,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBTT_KANBAN_HSelect_Finish(string dbconLocal, string tableName, ref DataTable modt, string kanban)
@@ -2579,7 +2579,7 @@ namespace PackingControlSystem.lib
 
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -2590,7 +2590,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBTT_KANBAN_HSelect_Status(string dbconLocal, string tableName, ref DataTable modt)
@@ -2612,7 +2612,7 @@ namespace PackingControlSystem.lib
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
 
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -2623,7 +2623,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBTT_KANBAN_HSelect_StatusTop1(string dbconLocal, string tableName, ref DataTable modt)
@@ -2645,7 +2645,7 @@ namespace PackingControlSystem.lib
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
 
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -2656,7 +2656,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBTT_KANBAN_HSelect_Finish_Top(string dbconLocal, string tableName, ref DataTable modt, string kanban)
@@ -2678,7 +2678,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.Parameters.Add(new SqlParameter("@kanban", kanban ?? string.Empty));
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -2689,7 +2689,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBTT_KANBAN_HSelect_Hold(string dbconLocal, string tableName, ref DataTable modt)
@@ -2709,7 +2709,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.CommandText = "SELECT [FRMQRKANBAN] FROM " + tableName + " where [REMARK3] = 'HoldPrinted' or [REMARK3] = 'HoldPacking' group by FRMQRKANBAN order by [FRMQRKANBAN] ;";
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -2720,7 +2720,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBTT_KANBAN_HSelect(string dbconLocal, string tableName, ref DataTable modt, string selectFRMQRKANBAN)
@@ -2751,7 +2751,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.Parameters.Add(new SqlParameter("@selectFRMQRKANBAN", selectFRMQRKANBAN ?? string.Empty));
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -2762,7 +2762,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBTT_KANBAN_HSelect_Temp(string dbconLocal, string tableName, ref DataTable modt, string selectFRMQRKANBAN)
@@ -2786,7 +2786,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.Parameters.Add(new SqlParameter("@selectFRMQRKANBAN", selectFRMQRKANBAN ?? string.Empty));
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -2797,7 +2797,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBTT_KANBAN_HSelect_TempH(string dbconLocal, string tableName, ref DataTable modt, string selectFRMQRKANBAN)
@@ -2821,7 +2821,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.Parameters.Add(new SqlParameter("@selectFRMQRKANBAN", selectFRMQRKANBAN ?? string.Empty));
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -2832,7 +2832,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBTT_KANBAN_HSelect_Finish_Half(string dbconLocal, string tableName, ref DataTable modt, string selectFRMQRKANBAN)
@@ -2863,7 +2863,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.Parameters.Add(new SqlParameter("@selectFRMQRKANBAN", selectFRMQRKANBAN ?? string.Empty));
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -2874,7 +2874,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBTT_KANBAN_HSelectHold(string dbconLocal, string tableName, ref DataTable modt, string selectFRMQRKANBAN)
@@ -2898,7 +2898,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.Parameters.Add(new SqlParameter("@selectFRMQRKANBAN", selectFRMQRKANBAN ?? string.Empty));
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -2909,7 +2909,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBTT_KANBAN_HSelect_Cancel(string dbconLocal, string tableName, ref DataTable modt, string selectFRMQRKANBAN, string strCreateDate)
@@ -2933,7 +2933,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.Parameters.Add(new SqlParameter("@selectFRMQRKANBAN", selectFRMQRKANBAN ?? string.Empty));
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -2944,7 +2944,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBTT_KANBAN_HSelect_Packing(string dbconLocal, string tableName, ref DataTable modt, string selectFRMQRKANBAN)
@@ -2968,7 +2968,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.Parameters.Add(new SqlParameter("@selectFRMQRKANBAN", selectFRMQRKANBAN ?? string.Empty));
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -2979,7 +2979,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBTT_KANBAN_LSelect(string dbconLocal, string tableName, ref DataTable modt, string selectQRScan)
@@ -3001,7 +3001,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.Parameters.Add(new SqlParameter("@selectQRScan", selectQRScan ?? string.Empty));
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -3012,7 +3012,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBTT_KANBAN_L_ID(string dbconLocal, string tableName, ref DataTable modt, string strID)
@@ -3034,7 +3034,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.Parameters.Add(new SqlParameter("@strID", strID ?? string.Empty));
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -3045,7 +3045,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBSelectMaxID(string dbconLocal, string tableName, ref DataTable modt)
@@ -3065,7 +3065,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.CommandText = "SELECT Max(ROWID) FROM " + tableName + " ;";
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -3076,7 +3076,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBSelectTT_KANBAN_HMaxID(string dbconLocal, string tableName, ref DataTable modt)
@@ -3096,7 +3096,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.CommandText = "SELECT Max(KBHROWID) FROM " + tableName + " ;";
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -3107,7 +3107,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
 
         public static bool GetDataFromTBSelectUser(string dbconLocal, string tableName, ref DataTable modt, string userID)
@@ -3129,7 +3129,7 @@ namespace PackingControlSystem.lib
                         sqlcmdM.Parameters.Add(new SqlParameter("@userID", userID ?? string.Empty));
                         adptPumpMRP.SelectCommand = sqlcmdM;
                         adptPumpMRP.Fill(modt);
-                        retryCounter = 0;
+                        retryCounter = -1;
                     }
                     catch (Exception e)
                     {
@@ -3140,7 +3140,7 @@ namespace PackingControlSystem.lib
                 }
                 adptPumpMRP.Dispose();
             }
-            return true;
+            return retryCounter < 0;
         }
     }
 }
