@@ -7,9 +7,9 @@ namespace OrderSheetSystem.lib
     class VarObject
     {
         public string name { get; set; } = null!;
-        public string? type { get; set; } = null!;
-        public string? format { get; set; } = null!;
-        public string? value { get; set; } = null!;
+        public string? type { get; set; }
+        public string? format { get; set; }
+        public string? value { get; set; }
         private const string _VAR_PATTERN = @"([\w\d\[\]/\(\)\-_]+)($|:(([\w\d\[\]/]+)($|\(([\w\d\[\]/\-:\.]+)\))))";
         public VarObject(string name, string? type, string? format)
         {
@@ -122,7 +122,7 @@ namespace OrderSheetSystem.lib
                     throw new Exception(string.Format("Variable [{0}] not found error!", o.name));
                 }
 
-                String gr = "";
+                String iniValue = "";
                 switch (o.type)
                 {
                     case "":
@@ -146,9 +146,8 @@ namespace OrderSheetSystem.lib
                         {
                             string section = Utils.regexPattern(o.name, @"\[([\w\d\-\(\)_]+)\]")[0];
                             string key = o.format!;
-                            gr = ini == null ? "" : ini.Read(key, section);
-                            string? res = gr;
-                            input = input.Replace(m.ToString(), ReplaceVariables(tp, res, ini));
+                            iniValue = ini == null ? "" : ini.Read(key, section);
+                            input = input.Replace(m.ToString(), ReplaceVariables(tp, iniValue, ini));
                         }
                         break;
                     case "qrcodePNGbase64":
@@ -167,12 +166,10 @@ namespace OrderSheetSystem.lib
                                 using MemoryStream ms = new MemoryStream();
                                 bitmap.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
                                 ms.Position = 0;
-                                byte[]? data = ms.ToArray();
+                                byte[] data = ms.ToArray();
                                 ms.Close();
 
                                 string strQRCodeToBase64Text = Convert.ToBase64String(data);
-
-                                data = null;
 
                                 input = input.Replace(m.ToString(), strQRCodeToBase64Text);
                             }
