@@ -122,7 +122,6 @@ namespace OrderSheetSystem.lib
                     throw new Exception(string.Format("Variable [{0}] not found error!", o.name));
                 }
 
-                String iniValue = "";
                 switch (o.type)
                 {
                     case "":
@@ -146,7 +145,7 @@ namespace OrderSheetSystem.lib
                         {
                             string section = Utils.regexPattern(o.name, @"\[([\w\d\-\(\)_]+)\]")[0];
                             string key = o.format!;
-                            iniValue = ini == null ? "" : ini.Read(key, section);
+                            string iniValue = ini == null ? "" : ini.Read(key, section);
                             input = input.Replace(m.ToString(), ReplaceVariables(tp, iniValue, ini));
                         }
                         break;
@@ -167,7 +166,6 @@ namespace OrderSheetSystem.lib
                                 bitmap.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
                                 ms.Position = 0;
                                 byte[] data = ms.ToArray();
-                                ms.Close();
 
                                 string strQRCodeToBase64Text = Convert.ToBase64String(data);
 
